@@ -55,7 +55,7 @@ namespace BeldaLia.Alarm3.Core.Update
 				{
 					updateDetailsJson =
 						client.DownloadString(
-							string.Format(Constants.UpdateSiteAddressFormat, ConfigurationSingleton.Instance.UpdateBranch));
+							string.Format(Environment.GetEnvironmentVariable("ALARM_UPDATE_SITE") ?? Constants.UpdateSiteAddressFormat, ConfigurationSingleton.Instance.UpdateBranch));
 				}
 
 				// Stamped right after a successful download, before parsing, so a malformed reply
