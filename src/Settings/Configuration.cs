@@ -48,7 +48,7 @@ namespace BeldaLia.Alarm3.Core.Settings
     public bool ShowWizard { get; set; }
     public int SnoozeTime { get; set; }
     public bool StartWithWindows { get; set; }
-		public string UpdateBranch { get; set; }
+		public string UpdateBranch { get; set; } = DefaultConfiguration.UpdateBranch;
     /// <summary>
     /// 0 = every startup, 1 = daily, 2 = weekly, 3 = monthly; other values disable checks.
     /// </summary>

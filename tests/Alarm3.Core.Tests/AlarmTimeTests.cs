@@ -42,7 +42,6 @@ namespace BeldaLia.Alarm3.Core.Tests
 
             Assert.Equal(7, time.QualifiedHour);
             Assert.Equal("07:05", time.ToString());
-            ConfigurationSingleton.Instance.Use24HourClock = false;
         }
 
         [Fact]

@@ -67,8 +67,10 @@ namespace BeldaLia.Alarm3.Core.Tests
         public void VolumeTestRestartsTheOpenSongAndEndsByItselfWithAnEmptyPlaylist()
         {
             ConfigurationSingleton.Instance.NewSongEachTime = true;
+            var playlistFile = TestSupport.NewFile(Constants.MediaPlaylistFilename);
+            File.WriteAllLines(playlistFile, new[] { _song });
             Playlist.Songs.Clear();
-            Playlist.Songs.Add(_song);
+            Playlist.Load(playlistFile);
             var audio = new MciAudio();
             var ended = 0;
             audio.TestVolumeEnded += delegate { ended++; };

@@ -15,18 +15,34 @@ namespace BeldaLia.Alarm3.Core.Tests
             TestSupport.ClearAlarmKey();
         }
 
-        private static IConfiguration SavedDefaults()
+        /// <summary>
+        /// A store as the program starts it: defaults, then whatever the registry holds.
+        /// </summary>
+        private static IConfiguration StartedStore()
         {
             var config = ConfigurationFactory.CreateConfiguration();
             config.SetDefaults();
-            config.UpdateBranch = "Release";
+            config.Load();
             return config;
+        }
+
+        [Fact]
+        public void AFirstRunSavesEverySettingWithTheDefaultUpdateBranch()
+        {
+            var config = StartedStore();
+
+            config.Save();
+
+            Assert.False(config.IsRestrictedUser);
+            var loaded = ConfigurationFactory.CreateConfiguration();
+            loaded.Load();
+            Assert.Equal(DefaultConfiguration.UpdateBranch, loaded.UpdateBranch);
         }
 
         [Fact]
         public void SavedSettingsLoadBackIntoANewStore()
         {
-            var saved = SavedDefaults();
+            var saved = StartedStore();
             saved.AllowSnooze = false;
             saved.SnoozeTime = 15;
             saved.MorningReminderText = "Water the plants";
@@ -50,7 +66,7 @@ namespace BeldaLia.Alarm3.Core.Tests
         [Fact]
         public void StoredValuesOutOfRangeOrOfTheWrongKindLoadAsDefaults()
         {
-            var saved = SavedDefaults();
+            var saved = StartedStore();
             saved.VolumeLevel = 40;
             saved.Save();
             using (var alarmKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Alarm", true))
@@ -74,7 +90,7 @@ namespace BeldaLia.Alarm3.Core.Tests
         [Fact]
         public void SaveWritesTheStartupEntryOnlyWhenStartWithWindowsIsSet()
         {
-            var config = SavedDefaults();
+            var config = StartedStore();
             config.StartWithWindows = true;
             config.Save();
             using (var runKey = Registry.CurrentUser.OpenSubKey(RunKey))
@@ -93,7 +109,7 @@ namespace BeldaLia.Alarm3.Core.Tests
         [Fact]
         public void LoadAppliesTheWindowsUpdatePolicyExceptInSafeMode()
         {
-            var config = SavedDefaults();
+            var config = StartedStore();
             config.PreventWindowsUpdateRestart = true;
             config.Save();
             config.Load();
