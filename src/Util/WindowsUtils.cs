@@ -13,25 +13,7 @@ namespace BeldaLia.Util
         /// </summary>
         public static bool StartWithWindows(bool start, string appName, string executablePath)
         {
-            try
-            {
-                using (var runKey = Registry.CurrentUser.CreateSubKey(RunKey))
-                {
-                    if (start)
-                    {
-                        runKey.SetValue(appName, "\"" + executablePath + "\"", RegistryValueKind.String);
-                    }
-                    else
-                    {
-                        runKey.DeleteValue(appName, false);
-                    }
-                }
-                return true;
-            }
-            catch
-            {
-                return false;
-            }
+            return SetOrDeleteValue(Registry.CurrentUser, RunKey, appName, start, "\"" + executablePath + "\"", RegistryValueKind.String);
         }
 
         /// <summary>
@@ -40,22 +22,25 @@ namespace BeldaLia.Util
         /// </summary>
         public static bool PreventWindowsUpdateRestart(bool prevent, bool isSafeMode)
         {
-            if (isSafeMode)
-            {
-                return true;
-            }
+            return isSafeMode || SetOrDeleteValue(Registry.LocalMachine, WindowsUpdateKey, NoAutoRebootValue, prevent, 1, RegistryValueKind.DWord);
+        }
 
+        /// <summary>
+        /// Writes the value when set is true, else deletes it if present; false when the registry refuses.
+        /// </summary>
+        private static bool SetOrDeleteValue(RegistryKey root, string keyPath, string name, bool set, object value, RegistryValueKind kind)
+        {
             try
             {
-                using (var updateKey = Registry.LocalMachine.CreateSubKey(WindowsUpdateKey))
+                using (var key = root.CreateSubKey(keyPath))
                 {
-                    if (prevent)
+                    if (set)
                     {
-                        updateKey.SetValue(NoAutoRebootValue, 1, RegistryValueKind.DWord);
+                        key.SetValue(name, value, kind);
                     }
                     else
                     {
-                        updateKey.DeleteValue(NoAutoRebootValue, false);
+                        key.DeleteValue(name, false);
                     }
                 }
                 return true;
