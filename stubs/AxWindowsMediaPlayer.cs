@@ -57,6 +57,11 @@ namespace AxWMPLib
         {
             _modes[mode] = on;
         }
+
+        public bool getMode(string mode)
+        {
+            return _modes.TryGetValue(mode, out var on) && on;
+        }
     }
 
     public class PlayerControls

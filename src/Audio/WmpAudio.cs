@@ -50,12 +50,7 @@ namespace BeldaLia.Alarm3.Core.Audio
                 return;
             }
             Volume = MaxVolume;
-            if (repeat)
-            {
-                // Loop mode is never turned off here, so once repeat is requested later plays also
-                // loop.
-                _wmp.settings.setMode("loop", true);
-            }
+            _wmp.settings.setMode("loop", repeat);
             _wmp.Ctlcontrols.play();
             ShouldBePlaying = true;
         }

@@ -130,11 +130,12 @@ namespace BeldaLia.Alarm3.Core.Settings
                         catch { ColorSchemeFormLargeTextFont = 0; }
                         alarmKey.Close();
                     }
+                    registryKey.Close();
                 }
 
                 // Both system calls run even when the Alarm key is absent; either one returning
                 // false marks the user as restricted.
-                IsRestrictedUser = !WindowsUtils.PreventWindowsUpdateRestart(PreventWindowsUpdateRestart, IsSafeMode) || !WindowsUtils.StartWithWindows(StartWithWindows, "Alarm", System.Windows.Forms.Application.ExecutablePath);
+                IsRestrictedUser = !WindowsUtils.PreventWindowsUpdateRestart(PreventWindowsUpdateRestart, IsSafeMode) | !WindowsUtils.StartWithWindows(StartWithWindows, "Alarm", System.Windows.Forms.Application.ExecutablePath);
             }
             catch
             {
@@ -147,15 +148,16 @@ namespace BeldaLia.Alarm3.Core.Settings
         [ExcludeFromCodeCoverage]
         public override void Save()
         {
+            RegistryKey registryKey = null, alarmKey = null;
             // Any registry failure is absorbed and only recorded in IsRestrictedUser.
             try
             {
-                var registryKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
+                registryKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
                 if (registryKey != null)
                 {
                     // CreateSubKey opens the key if it exists, so first-time saves and later saves
                     // take the same path.
-                    var alarmKey = registryKey.CreateSubKey("Alarm");
+                    alarmKey = registryKey.CreateSubKey("Alarm");
 
                     if (alarmKey != null)
                     {
@@ -205,11 +207,15 @@ namespace BeldaLia.Alarm3.Core.Settings
                         alarmKey.SetValue("Form Alarm Time Color", ColorSchemeFormLargeTextColor, RegistryValueKind.DWord);
                         alarmKey.SetValue("Form Alarm Time Font", ColorSchemeFormLargeTextFont, RegistryValueKind.DWord);
                         alarmKey.SetValue("Form Small Text Color", ColorSchemeFormSmallTextColor, RegistryValueKind.DWord);
-                        alarmKey.Close();
                     }
                 }
             }
             catch { IsRestrictedUser = true; }
+            finally
+            {
+                alarmKey?.Close();
+                registryKey?.Close();
+            }
             // Runs outside the try, so the startup entry is updated even when writing the settings
             // failed.
             WindowsUtils.StartWithWindows(StartWithWindows, "Alarm", System.Windows.Forms.Application.ExecutablePath);

@@ -112,13 +112,14 @@ namespace BeldaLia.Alarm3.Core.Time
 		public bool LoadFromRegistry(string _keyName)
 		{
 			//This function loads stored alarm time
-			RegistryKey alarmSubKey = null;
+			RegistryKey softwareKey = null, alarmSubKey = null;
 			string tryTime;
 
 			try
 			{
 				// HKCU\SOFTWARE\Alarm is created if absent, so even a load makes the key.
-				alarmSubKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true).CreateSubKey("Alarm");
+				softwareKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
+				alarmSubKey = softwareKey.CreateSubKey("Alarm");
 				tryTime = (string)alarmSubKey.GetValue(_keyName);
 
 
@@ -144,16 +145,18 @@ namespace BeldaLia.Alarm3.Core.Time
 			finally
 			{
 				alarmSubKey?.Close();
+				softwareKey?.Close();
 			}
 		}
 
 		public void ClearSavedTime(string _keyName)
 		{
-			RegistryKey alarmSubKey = null;
+			RegistryKey softwareKey = null, alarmSubKey = null;
 
 			try
 			{
-				alarmSubKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true).CreateSubKey("Alarm");
+				softwareKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
+				alarmSubKey = softwareKey.CreateSubKey("Alarm");
 				// Writes an empty string instead of deleting, so the next load fails the length
 				// check and returns false.
 				alarmSubKey.SetValue(_keyName, "", RegistryValueKind.String);
@@ -164,16 +167,18 @@ namespace BeldaLia.Alarm3.Core.Time
 			finally
 			{
 				alarmSubKey?.Close();
+				softwareKey?.Close();
 			}
 		}
 
 		public bool SaveToRegistry(string _keyName)
 		{
-			RegistryKey alarmSubKey = null;
+			RegistryKey softwareKey = null, alarmSubKey = null;
 
 			try
 			{
-				alarmSubKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true).CreateSubKey("Alarm");
+				softwareKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
+				alarmSubKey = softwareKey.CreateSubKey("Alarm");
 					alarmSubKey.SetValue(_keyName,
 						$"{_hour.ToString().PadLeft(2, '0')}:{Minute.ToString().PadLeft(2, '0')}", RegistryValueKind.String);
 				return true;
@@ -185,6 +190,7 @@ namespace BeldaLia.Alarm3.Core.Time
 			finally
 			{
 				alarmSubKey?.Close();
+				softwareKey?.Close();
 			}
 		}
 	}

@@ -112,6 +112,11 @@ namespace BeldaLia.Alarm3.Core.Tests
 
             audio.Stop();
             Assert.False(audio.IsPlaying);
+
+            audio.Play(true);
+            Assert.True(player.settings.getMode("loop"));
+            audio.Play(false);
+            Assert.False(player.settings.getMode("loop"));
         }
 
         [Fact]
