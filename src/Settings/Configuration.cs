@@ -89,15 +89,15 @@ namespace BeldaLia.Alarm3.Core.Settings
 			AllowSnooze = true;
 			AlwaysOnTop = false;
 			ApplicationFilename = "";
-			BeepsPerMinute = 100;
+			BeepsPerMinute = DefaultConfiguration.BeepsPerMinute;
 			CheckForUpdates = true;
 			ConfirmReset = true;
 			ConfirmSilence = false;
 			ConfirmSnooze = false;
 			DisplayAllMinutePossibilities = false;
 			FadeMusic = true;
-			FadeMusicTime = 0;
-			MaxAutoSnoozes = 5;
+			FadeMusicTime = DefaultConfiguration.FadeMusicTime;
+			MaxAutoSnoozes = DefaultConfiguration.MaximumAutoSnoozes;
 			MinimizeToTray = false;
 			MorningReminderText = "";
 			NewSongEachTime = true;
@@ -106,24 +106,24 @@ namespace BeldaLia.Alarm3.Core.Settings
 			RememberScreenLocation = false;
 			ResetAutoSnoozeCount = false;
 			RestoreLastTime = false;
-			ScreenLocationX = 40;
-			ScreenLocationY = 40;
-			SnoozeTime = 7;
+			ScreenLocationX = DefaultConfiguration.ScreenLocationX;
+			ScreenLocationY = DefaultConfiguration.ScreenLocationY;
+			SnoozeTime = DefaultConfiguration.SnoozeTime;
 			StartWithWindows = false;
-			UpdateOccurrence = 2;
+			UpdateOccurrence = DefaultConfiguration.UpdateOccurrence;
 			Use24HourClock = false;
 			UseApplicationLauncher = false;
 			UseBeepingInstead = false;
 			UseMorningReminder = false;
-			VolumeLevel = 100;
-			WindowOpacity = 100;
-      ColorSchemeCurrentSelection = 0;
+			VolumeLevel = DefaultConfiguration.VolumeLevel;
+			WindowOpacity = DefaultConfiguration.WindowOpacity;
+      ColorSchemeCurrentSelection = DefaultConfiguration.ColorSchemeCurrentSelection;
       // int.MinValue is 0x80000000: alpha 0x80 with RGB all zero.
       ColorSchemeFormBackgroundColor = int.MinValue;
       // Alpha 0x80; Color.FromArgb keeps that alpha.
-      ColorSchemeFormLargeTextColor = -2130706561;
-      ColorSchemeFormLargeTextFont = 0;
-      ColorSchemeFormSmallTextColor = -2130706433;
+      ColorSchemeFormLargeTextColor = DefaultConfiguration.ColorSchemeFormLargeTextColor;
+      ColorSchemeFormLargeTextFont = DefaultConfiguration.ColorSchemeFormLargeTextFont;
+      ColorSchemeFormSmallTextColor = DefaultConfiguration.ColorSchemeFormSmallTextColor;
 
       //Go ahead and set the app to run at startup if we should
       WindowsUtils.StartWithWindows(StartWithWindows, Constants.AppName, Application.ExecutablePath);

@@ -8,8 +8,8 @@ using BeldaLia.Alarm3.Core.Enums;
 namespace BeldaLia.Alarm3.Core.Settings;
 
 /// <summary>
-/// Fallback values for every setting; RegistryConfiguration.Load repeats most of them as literals,
-/// so a change here must be made there too.
+/// Fallback values for every setting; RegistryConfiguration.Load repeats the true/false and text
+/// ones as literals, so a change to those here must be made there too.
 /// </summary>
 public class DefaultConfiguration
 {

@@ -1,5 +1,6 @@
 using Microsoft.Win32;
 using BeldaLia.Alarm3.Core.Enums;
+using BeldaLia.Alarm3.Core.Limits;
 using BeldaLia.Util;
 using System;
 using System.Diagnostics.CodeAnalysis;
@@ -60,7 +61,7 @@ namespace BeldaLia.Alarm3.Core.Settings
                         catch { FocusAlarmTime = true; }
                         // Read with no range check, unlike the values further down.
                         try { LastUpdateCheck = (int)alarmKey.GetValue("Last Update Check"); }
-                        catch { LastUpdateCheck = 0; }
+                        catch { LastUpdateCheck = DefaultConfiguration.LastUpdateCheck; }
                         try { MinimizeToTray = ((int)alarmKey.GetValue("Minimize to Tray") == 1); }
                         catch { MinimizeToTray = false; }
                         try { NewSongEachTime = ((int)alarmKey.GetValue("New Song Each Time") == 1); }
@@ -76,9 +77,9 @@ namespace BeldaLia.Alarm3.Core.Settings
                         // Screen coordinates are not range checked, so a saved position off every
                         // screen is restored as is.
                         try { ScreenLocationX = (int)alarmKey.GetValue("Screen Location X"); }
-                        catch { ScreenLocationX = 40; }
+                        catch { ScreenLocationX = DefaultConfiguration.ScreenLocationX; }
                         try { ScreenLocationY = (int)alarmKey.GetValue("Screen Location Y"); }
-                        catch { ScreenLocationY = 40; }
+                        catch { ScreenLocationY = DefaultConfiguration.ScreenLocationY; }
                         try { ShowWizard = ((int)alarmKey.GetValue("Show Startup Wizard") == 1); }
                         catch { ShowWizard = false; }
                         try { StartWithWindows = ((int)alarmKey.GetValue("Start With Windows") == 1); }
@@ -95,39 +96,38 @@ namespace BeldaLia.Alarm3.Core.Settings
                         // on purpose to reach the default.
                         try { ApplicationFilename = (string)alarmKey.GetValue("Application Launcher Filename"); if (ApplicationFilename == null) { throw new Exception(); } }
                         catch { ApplicationFilename = ""; }
-                        // Out-of-range numbers are thrown on purpose to share the default path;
-                        // these bounds match Minimum and Maximum.
-                        try { BeepsPerMinute = (int)alarmKey.GetValue("Beeps Per Minute"); if (BeepsPerMinute < 60 || BeepsPerMinute > 300) { throw new Exception(); } }
-                        catch { BeepsPerMinute = 100; }
-                        try { MaxAutoSnoozes = (int)alarmKey.GetValue("Max Auto Snoozes"); if (MaxAutoSnoozes < 1 || MaxAutoSnoozes > 9) { throw new Exception(); } }
-                        catch { MaxAutoSnoozes = 5; }
+                        // Out-of-range numbers are thrown on purpose to share the default path.
+                        try { BeepsPerMinute = (int)alarmKey.GetValue("Beeps Per Minute"); if (BeepsPerMinute < Minimum.BeepsPerMinute || BeepsPerMinute > Maximum.BeepsPerMinute) { throw new Exception(); } }
+                        catch { BeepsPerMinute = DefaultConfiguration.BeepsPerMinute; }
+                        try { MaxAutoSnoozes = (int)alarmKey.GetValue("Max Auto Snoozes"); if (MaxAutoSnoozes < Minimum.MaxAutoSnoozes || MaxAutoSnoozes > Maximum.MaxAutoSnoozes) { throw new Exception(); } }
+                        catch { MaxAutoSnoozes = DefaultConfiguration.MaximumAutoSnoozes; }
                         try { MorningReminderText = (string)alarmKey.GetValue("Morning Reminder Text"); if (MorningReminderText == null) { throw new Exception(); } }
                         catch { MorningReminderText = ""; }
                         try { UpdateBranch = (string)alarmKey.GetValue("Update Branch"); if (UpdateBranch == null) { throw new Exception(); } }
                         catch { UpdateBranch = "Release"; }
                         // Bounded to the four UpdateCheckFrequency members, 0 to 3.
-                        try { UpdateOccurrence = (int)alarmKey.GetValue("Update Occurrence"); if (UpdateOccurrence < 0 || UpdateOccurrence > 3) { throw new Exception(); } }
+                        try { UpdateOccurrence = (int)alarmKey.GetValue("Update Occurrence"); if (UpdateOccurrence < Minimum.UpdateOccurrence || UpdateOccurrence > Maximum.UpdateOccurrence) { throw new Exception(); } }
                         catch { UpdateOccurrence = (int)UpdateCheckFrequency.OnceAWeek; }
                         // Bounded to 0 to 6, the seven members of Fade.
-                        try { FadeMusicTime = (int)alarmKey.GetValue("Fade Music Time"); if (FadeMusicTime < 0 || FadeMusicTime > 6) { throw new Exception(); } }
-                        catch { FadeMusicTime = 0; }
-                        try { SnoozeTime = (int)alarmKey.GetValue("Snooze Time"); if (SnoozeTime < 2 || SnoozeTime > 60) { throw new Exception(); } }
-                        catch { SnoozeTime = 7; }
-                        try { VolumeLevel = (int)alarmKey.GetValue("Volume Level"); if (VolumeLevel < 0 || VolumeLevel > 100) { throw new Exception(); } }
-                        catch { VolumeLevel = 100; }
-                        try { WindowOpacity = (int)alarmKey.GetValue("Window Opacity"); if (WindowOpacity < 10 || WindowOpacity > 100) { throw new Exception(); } }
-                        catch { WindowOpacity = 100; }
+                        try { FadeMusicTime = (int)alarmKey.GetValue("Fade Music Time"); if (FadeMusicTime < Minimum.FadeMusicTime || FadeMusicTime > Maximum.FadeMusicTime) { throw new Exception(); } }
+                        catch { FadeMusicTime = DefaultConfiguration.FadeMusicTime; }
+                        try { SnoozeTime = (int)alarmKey.GetValue("Snooze Time"); if (SnoozeTime < Minimum.SnoozeTime || SnoozeTime > Maximum.SnoozeTime) { throw new Exception(); } }
+                        catch { SnoozeTime = DefaultConfiguration.SnoozeTime; }
+                        try { VolumeLevel = (int)alarmKey.GetValue("Volume Level"); if (VolumeLevel < Minimum.VolumeLevel || VolumeLevel > Maximum.VolumeLevel) { throw new Exception(); } }
+                        catch { VolumeLevel = DefaultConfiguration.VolumeLevel; }
+                        try { WindowOpacity = (int)alarmKey.GetValue("Window Opacity"); if (WindowOpacity < Minimum.WindowOpacity || WindowOpacity > Maximum.WindowOpacity) { throw new Exception(); } }
+                        catch { WindowOpacity = DefaultConfiguration.WindowOpacity; }
                         // Theme and color values are read with no range check.
                         try { ColorSchemeCurrentSelection = (int)alarmKey.GetValue("Selected Theme"); }
-                        catch { ColorSchemeCurrentSelection = 0; }
+                        catch { ColorSchemeCurrentSelection = DefaultConfiguration.ColorSchemeCurrentSelection; }
                         try { ColorSchemeFormBackgroundColor = (int)alarmKey.GetValue("Form Background Color"); }
-                        catch { ColorSchemeFormBackgroundColor = -2147483648; }
+                        catch { ColorSchemeFormBackgroundColor = DefaultConfiguration.ColorSchemeFormBackgroundColor; }
                         try { ColorSchemeFormLargeTextColor = (int)alarmKey.GetValue("Form Alarm Time Color"); }
-                        catch { ColorSchemeFormLargeTextColor = -2130706561; }
+                        catch { ColorSchemeFormLargeTextColor = DefaultConfiguration.ColorSchemeFormLargeTextColor; }
                         try { ColorSchemeFormSmallTextColor = (int)alarmKey.GetValue("Form Small Text Color"); }
-                        catch { ColorSchemeFormSmallTextColor = -2130706433; }
+                        catch { ColorSchemeFormSmallTextColor = DefaultConfiguration.ColorSchemeFormSmallTextColor; }
                         try { ColorSchemeFormLargeTextFont = (int)alarmKey.GetValue("Form Alarm Time Font"); }
-                        catch { ColorSchemeFormLargeTextFont = 0; }
+                        catch { ColorSchemeFormLargeTextFont = DefaultConfiguration.ColorSchemeFormLargeTextFont; }
                         alarmKey.Close();
                     }
                     registryKey.Close();
