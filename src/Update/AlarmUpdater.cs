@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using Newtonsoft.Json;
 using BeldaLia.Alarm3.Core.Settings;
-using BeldaLia.Alarm3.Core.Update;
 using BeldaLia.Util;
 
 namespace BeldaLia.Alarm3.Core.Update
